@@ -304,7 +304,7 @@ namespace TallaVia.DBTools
                 // First of all, search for the maximum number
                 string maxVersion = "";
                 // Versions are compared as decimals parsed with "." as separator, for example
-                // "1.10" is 1.1 and ranks below "1.2". When parsing fails the number keeps 1.0.
+                // "1.10" is 1.1 and ranks below "1.2". When parsing fails the number is 0.
                 decimal maxVersionNumber = 0;
                 foreach (EDBDefDefinition definition in dbDesign.Definitions)
                 {
@@ -313,7 +313,7 @@ namespace TallaVia.DBTools
                         string version = definition.Version;
                         // Extract the number from the version string
                         decimal number = 1.0M;
-                        NumberTools.DecimalNumberValidator(version, ref number, NumberTools.GetNFI("", ".", -1), false);
+                        NumberTools.DecimalNumberValidator(version, out number, NumberTools.GetNFI("", ".", -1), false);
                         // The comparison is strict, so when two versions parse to the same number
                         // the first one listed wins. A definition that only reaches 0 or less
                         // never sets maxVersion, and maxDefinition then stays null.
@@ -359,9 +359,9 @@ namespace TallaVia.DBTools
                     EDBDefTable table = new EDBDefTable("status");
                     // The status table is created first, holding the design name, the prefix and
                     // the version as defaults, with one seeded row carrying the chosen version.
-                    table.Fields.Add(new EDBDefField("design_name", EDBDefFieldType.STRING_LIST, -1, -1, dbDesign.Name));
-                    table.Fields.Add(new EDBDefField("prefix", EDBDefFieldType.STRING_LIST, -1, -1, prefix));
-                    table.Fields.Add(new EDBDefField("version", EDBDefFieldType.STRING_LIST));
+                    table.Fields.Add(new EDBDefField("design_name", EDBDefFieldType.VarChar, -1, -1, dbDesign.Name));
+                    table.Fields.Add(new EDBDefField("prefix", EDBDefFieldType.VarChar, -1, -1, prefix));
+                    table.Fields.Add(new EDBDefField("version", EDBDefFieldType.VarChar));
 
                     // Create default values for it
                     EDBDefInitialTable statusInitialTable = new EDBDefInitialTable();

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using TallaVia.EmeralDBDef.Definitions;
-using SimpleTools;
+using TallaVia.SimpleTools;
 using System.Data.Odbc;
 using System.Data.OleDb;
 
@@ -200,11 +200,11 @@ namespace TallaVia.DBTools
 								// The column type comes from the table definition, so each initial
 								// field name must exist there.
 								switch(tableDef.getFieldDefinition(field.Name).Type) {
-									case EDBDefFieldType.TYPE_INTEGER:
-									case EDBDefFieldType.TYPE_LOOKUP:
-									case EDBDefFieldType.TYPE_ID:
-									case EDBDefFieldType.TYPE_DOUBLE:
-									case EDBDefFieldType.TYPE_BOOLEAN:
+									case EDBDefFieldType.Int:
+									case EDBDefFieldType.ChildTable:
+									case EDBDefFieldType.ID:
+									case EDBDefFieldType.Double:
+									case EDBDefFieldType.Boolean:
 										// Numeric, lookup, id and boolean values are written
 										// unquoted, and an empty value becomes 0.
 										if(field.Value.Equals("")) field.Value="0";										
@@ -245,14 +245,14 @@ namespace TallaVia.DBTools
 			string sqlStatement=field.Name+" ";
 
 			switch(field.Type) {
-				case EDBDefFieldType.TYPE_ID:					
+				case EDBDefFieldType.ID:					
 					// ID, boolean and text types go through virtual methods so that each database
 					// provider can give its own syntax.
 					sqlStatement+=getIDFieldDefinition(field);
 					break;
-				case EDBDefFieldType.TYPE_INTEGER:
+				case EDBDefFieldType.Int:
 					sqlStatement+="Integer";break;
-				case EDBDefFieldType.TYPE_DOUBLE:
+				case EDBDefFieldType.Double:
 					sqlStatement+="double";
 					if(field.Size>0) {
 						// A Decimals value of -1 or lower means no scale, so only the size is
@@ -265,10 +265,10 @@ namespace TallaVia.DBTools
 						}
 					}
 					break;
-				case EDBDefFieldType.TYPE_BOOLEAN:
+				case EDBDefFieldType.Boolean:
 					sqlStatement+=getBooleanFieldDefinition(field);
 					break;
-				case EDBDefFieldType.TYPE_TEXT:				
+				case EDBDefFieldType.VarChar:				
 					sqlStatement+=getTextFieldDefinition(field);
 					break;
 				default:					
@@ -280,13 +280,13 @@ namespace TallaVia.DBTools
 			if(field.NotNULL) sqlStatement+="NOT NULL ";
 			if(field.DefaultValue!=null) {
 				switch(field.Type) {
-					case EDBDefFieldType.TYPE_INTEGER:
-					case EDBDefFieldType.TYPE_LOOKUP:
-					case EDBDefFieldType.TYPE_DOUBLE:						
+					case EDBDefFieldType.Int:
+					case EDBDefFieldType.ChildTable:
+					case EDBDefFieldType.Double:						
 						sqlStatement=sqlStatement+"default '"+ field.DefaultValue + "'";break;						
 					// Boolean defaults are skipped here because getBooleanFieldDefinition already
 					// adds them.
-					case EDBDefFieldType.TYPE_BOOLEAN:
+					case EDBDefFieldType.Boolean:
 						break;
 					default:
 						sqlStatement=sqlStatement+"default '"+ field.DefaultValue + "'";break;						

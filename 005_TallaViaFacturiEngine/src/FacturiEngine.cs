@@ -35,7 +35,7 @@ namespace TallaVia.FacturiEngine
 			// adds offsY, so the footer moves down together with the table's lower lines.
 			float offsY = tipPagina?147:0;
 
-			design.Unit = ERepUnit.mm;
+			design.Unit = ERepUnit.Mm;
 			design.Page.setMargins(mL, 0, mS, 0);
 
 			Font f_arTimes11n = new Font("Times New Roman", 11);
@@ -346,7 +346,7 @@ namespace TallaVia.FacturiEngine
 			design.Sections.Add(reportSection);
 
 			design.Page.Size = ERepPageSize.A5;
-			design.Unit = ERepUnit.mm; 
+			design.Unit = ERepUnit.Mm; 
 
 			float decX = 1;
 			// decX is added to the top margin and subtracted from the origin marks, so the marks
