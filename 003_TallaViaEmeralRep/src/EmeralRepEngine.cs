@@ -98,7 +98,9 @@ namespace TallaVia.EmeralRep
 			// unprintable border is subtracted so layout coordinates count from the margin. For
 			// example, a 100 left margin with a page 850 wide and a visible area 810 wide gives an
 			// offset of 100 - 20 = 80. In preview the border is clamped at zero because the
-			// visible area can be larger than the page.
+			// visible area can be larger than the page. A printer page whose visible area comes
+			// back empty (Mono does so) is taken as having no unprintable border.
+			RectangleF visible = gr.VisibleClipBounds.IsEmpty ? (RectangleF) ppea.PageBounds : gr.VisibleClipBounds;
 			if (preview)
 			{
 				offsetX = (int) (ppea.MarginBounds.Left - Math.Max(0f, ppea.PageBounds.Width - gr.VisibleClipBounds.Width) / 2f);
@@ -106,8 +108,8 @@ namespace TallaVia.EmeralRep
 			}
 			else
 			{
-				offsetX = (int) (ppea.MarginBounds.Left - (ppea.PageBounds.Width - gr.VisibleClipBounds.Width) / 2f);
-				offsetY = (int) (ppea.MarginBounds.Top - (ppea.PageBounds.Height - gr.VisibleClipBounds.Height) / 2f);
+				offsetX = (int) (ppea.MarginBounds.Left - (ppea.PageBounds.Width - visible.Width) / 2f);
+				offsetY = (int) (ppea.MarginBounds.Top - (ppea.PageBounds.Height - visible.Height) / 2f);
 			}
 			
 			ERepElements elements = reportDesign.Sections[0].Elements;

@@ -15,7 +15,9 @@ namespace TallaVia.EmeralRep.ReportDesign{
 		[XmlArrayItem(Type=typeof(ERepPoint)), 
 		 XmlArrayItem(Type=typeof(ERepElement)), 
 		 XmlArrayItem(Type=typeof(ERepLabel)),
-		 XmlArrayItem(Type=typeof(ERepLine))]
+		 XmlArrayItem(Type=typeof(ERepLine)),
+		 XmlArrayItem(Type=typeof(ERepRectangle)),
+		 XmlArrayItem(Type=typeof(ERepEllipse))]
 		public  ERepElements	Elements = new ERepElements();		
 
 		/// <summary>

@@ -13,8 +13,8 @@ namespace TallaVia.FacturiEngine
 	public class FacturiEngine
 	{
 		/// <summary>
-		/// Builds and outputs a boxed invoice. tipPagina true gives an A5 portrait page with 49
-		/// item rows; false gives an A4 landscape page with 12 item rows. Every df array is indexed
+		/// Builds and outputs a boxed invoice. tipPagina true gives an A4 portrait page with 49
+		/// item rows; false gives an A5 landscape page with 12 item rows. Every df array is indexed
 		/// up to 48 or 11, and indexes 8 to 11 are always read, so the arrays must be that long and
 		/// hold non-null strings.
 		/// </summary>
@@ -26,12 +26,12 @@ namespace TallaVia.FacturiEngine
 			ERepSection mainSection = new ERepSection("mainSection");
 			design.Sections.Add(mainSection);
 
-			// The A5 page is printed portrait and the A4 page landscape, so each layout keeps a
+			// The A4 page is printed portrait and the A5 page landscape, so each layout keeps a
 			// page width of about 210 mm for the 195.5 mm wide box.
-			design.Page.Size = tipPagina?ERepPageSize.A5:ERepPageSize.A4;
+			design.Page.Size = tipPagina?ERepPageSize.A4:ERepPageSize.A5;
 			design.Page.Landscape = !tipPagina;
 
-			// In portrait A5 the table grows downward by 147 mm. Every element below the item rows
+			// In portrait A4 the table grows downward by 147 mm. Every element below the item rows
 			// adds offsY, so the footer moves down together with the table's lower lines.
 			float offsY = tipPagina?147:0;
 
@@ -76,7 +76,7 @@ namespace TallaVia.FacturiEngine
 
 			// header - outer-box
 			mainSection.Elements.Add(new ERepLine("liniesus", 0, 0, 195.5F, 0));
-			// The right, bottom and left edges end at 135 + offsY: 135 mm on A4 and 282 mm on A5.
+			// The right, bottom and left edges end at 135 + offsY: 135 mm on A5 and 282 mm on A4.
 			mainSection.Elements.Add(new ERepLine("liniedreapta", 195.5F, 0, 195.5F, 135F+offsY));
 			mainSection.Elements.Add(new ERepLine("liniejos", 195.5F, 135F+offsY, 0, 135F+offsY));
 			mainSection.Elements.Add(new ERepLine("liniestanga", 0, 135F+offsY, 0, 0));
@@ -189,8 +189,8 @@ namespace TallaVia.FacturiEngine
 			// example, 12 rows × 4 mm = 48 mm, and 8 rows × 6 mm = 48 mm. Both fit between 59 and
 			// the 108.3 mm line.
 			float memX = sd_max <= 8?6:(sd_max <= 10?5:4);
-			// The first row starts 1 mm higher, at 58, only on A4 with 5 or 4 mm rows. For
-			// example, 10 rows × 5 mm from 58 end at 108, still above 108.3. With A5 and 4 mm
+			// The first row starts 1 mm higher, at 58, only on A5 with 5 or 4 mm rows. For
+			// example, 10 rows × 5 mm from 58 end at 108, still above 108.3. With A4 and 4 mm
 			// rows, 59 + 49 × 4 = 255, just above 108.3 + 147 = 255.3.
 			float memY = memX < 5.1F ? (tipPagina?59:58):59;
 		
