@@ -285,9 +285,8 @@ namespace TallaVia.DBTools
             SortedList definitions = new SortedList();
             foreach (EDBDefDefinition definition in dbDesign.Definitions)
             {
-                // SortedList.Add throws on a duplicate key, so a design with two definitions
-                // sharing a prefix fails here with ArgumentException.
-                definitions.Add(definition.Prefix, definition.Prefix);
+                // Each prefix is listed once, however many versions of it the design holds.
+                definitions[definition.Prefix] = definition.Prefix;
             }
 
             // An empty design is rejected before any table is touched.
