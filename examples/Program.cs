@@ -1,10 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using TallaVia.DBTools;
 using TallaVia.EmeralRep.Lite;
 using TallaVia.FacturiEngine;
+using TallaVia.WindowsFormsTools;
 
 namespace TallaVia.Examples
 {
@@ -37,8 +39,20 @@ namespace TallaVia.Examples
                 case "db":
                     Db(args[1]);
                     return 0;
+                case "combo":
+                    // A CSComboBox filled with text/value pairs, the value 2 selected.
+                    Form form = new Form();
+                    form.Text = "CSComboBox";
+                    CSComboBox combo = new CSComboBox();
+                    combo.Add("Alba", 1);
+                    combo.Add("Arad", 2);
+                    combo.Add("Argeș", 3);
+                    form.Controls.Add(combo);
+                    form.Load += delegate { combo.SelectByValue(2); };
+                    Application.Run(form);
+                    return 0;
                 default:
-                    Console.WriteLine("Examples report FILE [print] | factura FILE [print] | db CONNECTION_STRING");
+                    Console.WriteLine("Examples report FILE [print] | factura FILE [print] | db CONNECTION_STRING | combo");
                     return 1;
             }
         }

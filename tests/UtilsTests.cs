@@ -1,4 +1,5 @@
 using System.IO;
+using Microsoft.Win32;
 using TallaVia.Utils;
 using TallaVia.Utils.AppParams;
 using Xunit;
@@ -33,6 +34,27 @@ namespace TallaVia.Tests
             CAppUtils.removeAppParam("Teste", "PORT");
             Assert.Equal("gone", CAppUtils.getAppParam("Teste", "Parola", "gone"));
             Assert.Empty(CAppUtils.getAppGroupParams("Teste"));
+        }
+
+        [Fact]
+        public void ApplicationTitleVersionPartsAndRegistryKeys()
+        {
+            // Under the test host the library reads the product name and version of its own assembly.
+            Assert.Equal("TallaVia.Utils 1.0 Rev. 0", CAppUtils.getApplicationTitle());
+            Assert.Equal("1", CAppUtils.getVerMajor());
+            Assert.Equal("0", CAppUtils.getVerMinor());
+            Assert.Equal("0", CAppUtils.getVerBuild());
+            Assert.Equal("0", CAppUtils.getVerRevision());
+
+            using (RegistryKey key = CAppUtils.getRegistryApplicationUserPath())
+            {
+                Assert.EndsWith(@"Software\TallaVia\TallaVia.Utils 1.0", key.Name, System.StringComparison.OrdinalIgnoreCase);
+                key.SetValue("Test", "valoare");
+            }
+            using (RegistryKey key = CAppUtils.getRegistryApplicationUserPath())
+                Assert.Equal("valoare", key.GetValue("Test"));
+            using (RegistryKey key = CAppUtils.getRegistryApplicationMachinePath())
+                Assert.StartsWith("HKEY_LOCAL_MACHINE", key.Name);
         }
 
         [Fact]

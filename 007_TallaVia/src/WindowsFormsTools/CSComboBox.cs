@@ -35,6 +35,7 @@ namespace TallaVia.WindowsFormsTools
         public void Clear()
         {
             this.valuesList.Clear();
+            this.DataSource = null;
         }
 
         /// <summary>
