@@ -73,7 +73,10 @@ namespace TallaVia.Tests
                 string text = PrintDriver.Run("pdftotext", "\"" + pdf + "\" -");
                 Assert.Contains("FACTURA", text);
                 Assert.Contains("Furnizor Exemplu SRL", text);
-                Assert.True(PrintDriver.Inked(PrintDriver.PdfPage(pdf), 50, 6.5f, 10, 1));
+                Assert.Contains("178,50 lei", text);
+                Bitmap page = PrintDriver.PdfPage(pdf);
+                Assert.True(PrintDriver.Inked(page, 50, 6.5f, 10, 1));
+                Assert.True(PrintDriver.Inked(page, 160, 283, 40, 5));          // total in lei, where the preview has it
             }
         }
 
@@ -98,6 +101,7 @@ namespace TallaVia.Tests
             Bitmap page = PrintDriver.PdfPage(pdf);
             Assert.True(PrintDriver.Inked(page, 14.5f, 80, 1, 1));
             Assert.True(PrintDriver.Inked(page, 114.5f, 84, 1.5f, 2));
+            Assert.True(PrintDriver.Inked(page, 95, 115, 20, 6));               // label
         }
 
         [Fact]

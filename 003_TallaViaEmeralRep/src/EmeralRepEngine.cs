@@ -101,6 +101,14 @@ namespace TallaVia.EmeralRep
 			// visible area can be larger than the page. A printer page whose visible area comes
 			// back empty (Mono does so) is taken as having no unprintable border.
 			RectangleF visible = gr.VisibleClipBounds.IsEmpty ? (RectangleF) ppea.PageBounds : gr.VisibleClipBounds;
+			// On such a page Mono places and sizes text as if the page unit were the point, 100/72
+			// times too large, while lines follow the page unit. Points scaled to 1/100 inch keep
+			// the lines where they are and bring the text to the same scale.
+			if (gr.VisibleClipBounds.IsEmpty)
+			{
+				gr.PageUnit = GraphicsUnit.Point;
+				gr.ScaleTransform(.72f, .72f);
+			}
 			if (preview)
 			{
 				offsetX = (int) (ppea.MarginBounds.Left - Math.Max(0f, ppea.PageBounds.Width - gr.VisibleClipBounds.Width) / 2f);
