@@ -31,6 +31,10 @@ namespace TallaVia.Tests
 
                 combo.Clear();
                 Assert.Equal(0, combo.Items.Count);
+
+                combo.Add("Bihor", 5);
+                Assert.Equal(1, combo.Items.Count);
+                Assert.Equal("Bihor", combo.Text);
             }
         }
     }

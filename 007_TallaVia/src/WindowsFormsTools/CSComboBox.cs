@@ -34,6 +34,7 @@ namespace TallaVia.WindowsFormsTools
 
         public void Clear()
         {
+            this.SelectedIndex = -1;
             this.valuesList.Clear();
             this.DataSource = null;
         }
