@@ -48,6 +48,7 @@ namespace TallaVia.Tests
               <table name=""produse"">
                 <field name=""id"" type=""ID"" /><field name=""denumire"" type=""VarChar"" size=""50"" />
                 <field name=""cantitate"" type=""Int"" /><field name=""pret"" type=""Double"" /><field name=""activ"" type=""Boolean"" default=""1"" />
+                <field name=""categorie"" type=""ChildTable"" />
               </table>
               <initialValues><table name=""produse"">
                 <record><field name=""denumire"" value=""Caiet d'elev"" /><field name=""cantitate"" value=""10"" /><field name=""pret"" value=""4.5"" /></record>
@@ -155,6 +156,7 @@ namespace TallaVia.Tests
             where.addParam("?pret", DbType.Double, 2.25);
             CDBGenericTable found = engine.executeQuerySQL("Select denumire From tsql_produse Where pret=?pret", where, null);
             Assert.Equal("Pix ' albastru", found.getString(0, 0, ""));
+            Assert.Equal(-1, where.IndexOfField("?denumire"));
 
             Assert.Equal(6.75, engine.getAggregateValueFromSQL("Select sum(pret) From tsql_produse", null, null, 0));
             Assert.Equal("nimic", engine.getAggregateValueFromSQL("Select denumire From tsql_produse Where pret<?pret", where, null, "nimic"));
@@ -182,6 +184,17 @@ namespace TallaVia.Tests
             Assert.Equal(new DateTime(1970, 1, 1), table.getDateTime(0, "denumire"));
             Assert.Equal("1,2", table.getValuesList("id"));
             Assert.Equal("Caiet d'elev,", table.getValuesList("denumire"));
+            Assert.Throws<ArgumentException>(() => table.getString(1, "denumirea", ""));
+
+            DataTable booleans = new DataTable();
+            booleans.Columns.Add("activ", typeof(bool));
+            booleans.Rows.Add(true);
+            Assert.True(new CDBGenericTable(booleans.CreateDataReader()).getBoolean(0, "activ"));
+
+            DataTableReader closed = booleans.CreateDataReader();
+            closed.Close();
+            FormDriver.WhenShown("Debug Mesage", delegate (System.Windows.Forms.Form box) { box.Close(); });
+            Assert.Throws<InvalidOperationException>(() => new CDBGenericTable(closed));
 
             ProduseTest.prefix = "tread";
             ProduseTest produse = new ProduseTest(engine);
@@ -200,6 +213,7 @@ namespace TallaVia.Tests
             Assert.Equal("Cannot find any working database connection. (detalii)", new CDBException(CDBEngine.LANGUAGE_ENGLISH, CDBException.ERROR_NO_WORKING_CONNECTION, "detalii").Message);
             Assert.Equal("Nu pot găsi nici o conexiune funcțională la baza de date. (detalii)", new CDBException(CDBEngine.LANGUAGE_ROMANIAN, CDBException.ERROR_NO_WORKING_CONNECTION, "detalii").Message);
             Assert.Equal("No definition found into xml file!", new CDBException(CDBEngine.LANGUAGE_ENGLISH, CDBException.ERROR_NO_DEFINITION_FOUND, "ignorat").Message);
+            Assert.Equal("Cannot create database! (detalii)", new CDBException(CDBEngine.LANGUAGE_ENGLISH, CDBException.ERROR_CANNOT_CREATE_DATABASE, "detalii").Message);
             Assert.Equal("Nu pot crea tabelul!", new CDBException(CDBEngine.LANGUAGE_ROMANIAN, CDBException.ERROR_CANNOT_CREATE_TABLE, "").Message);
             Assert.Equal("Eroare necunoscută! (x)", new CDBException(CDBEngine.LANGUAGE_ROMANIAN, CDBException.ERROR_UNKNOWN_ERROR, "x").Message);
             Assert.Equal(" (x)", new CDBException(3, CDBException.ERROR_UNKNOWN_ERROR, "x").Message);

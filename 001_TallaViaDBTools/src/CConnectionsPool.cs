@@ -86,7 +86,7 @@ namespace TallaVia.DBTools
             {
                 // The connection is opened lazily on first use, and an already open one is
                 // returned as is. An unknown name throws a NullReferenceException, which is then
-                // wrapped.
+                // wrapped in English.
                 if (((IDbConnection)connectionsPool[connectionName]).State == ConnectionState.Open == false && openConnection)
                 {
                     ((IDbConnection)connectionsPool[connectionName]).Open();
@@ -94,9 +94,7 @@ namespace TallaVia.DBTools
             }
             catch (Exception ex)
             {
-                // For an unknown name getProvider returns null, so this line throws again while it
-                // builds the wrapper.
-                throw new CDBException(getProvider(connectionName).Language, CDBException.ERROR_NO_WORKING_CONNECTION, "", ex);
+                throw new CDBException(getProvider(connectionName) == null ? CDBEngine.LANGUAGE_ENGLISH : getProvider(connectionName).Language, CDBException.ERROR_NO_WORKING_CONNECTION, "", ex);
             }
             return (IDbConnection)connectionsPool[connectionName];
         }
@@ -128,7 +126,8 @@ namespace TallaVia.DBTools
         public static void removeConnection(String connectionName)
         {
             // All three lists are cleared together so that they keep the same set of names. The
-            // connection is removed from the pool without being closed.
+            // connection is closed before it leaves the pool.
+            if (connectionsPool[connectionName] != null) ((IDbConnection)connectionsPool[connectionName]).Close();
             connectionStrings.Remove(connectionName);
             connectionsPool.Remove(connectionName);
             associatedProviders.Remove(connectionName);

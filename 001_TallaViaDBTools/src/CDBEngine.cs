@@ -138,22 +138,20 @@ namespace TallaVia.DBTools
         /// <param name="XMLDBDesignFilePath">The file path of the definition file</param>
         public void CheckDB(String XMLDBDesignFilePath)
         {
-            // The stream is closed only on success; if CheckDB throws, the catch rethrows before
-            // Close runs.
+            // The file is opened for reading only, and closed whether CheckDB succeeds or throws.
+            FileStream inputReader = null;
             try
             {
                 // Get the definition file
-                FileStream inputReader = new FileStream(XMLDBDesignFilePath, FileMode.Open);
+                inputReader = new FileStream(XMLDBDesignFilePath, FileMode.Open, FileAccess.Read);
 
                 // Use the main function to check the db design from the input stream
                 CheckDB(inputReader);
-
-                // Close the stream
-                inputReader.Close();
             }
-            catch
+            finally
             {
-                throw;
+                // Close the stream
+                if (inputReader != null) inputReader.Close();
             }
         }
 
@@ -440,19 +438,21 @@ namespace TallaVia.DBTools
                             string cmdText = "Select id from " + tableName + " Where id=?id";
 
                             // Prepare the database command
-                            IDbCommand dbCommand = provider.getDBCommand(cmdText, connection);
-
-                            // Add the id parameter
-                            provider.addParameterValue(dbCommand, "?id", System.Data.DbType.String, newID);
-
-                            // Execute
-                            IDataReader dr = dbCommand.ExecuteReader();
-
-                            if (dr.Read())
+                            using (IDbCommand dbCommand = provider.getDBCommand(cmdText, connection))
                             {
-                                isUnique = false;
+                                // Add the id parameter
+                                provider.addParameterValue(dbCommand, "?id", System.Data.DbType.String, newID);
+
+                                // Execute
+                                using (IDataReader dr = dbCommand.ExecuteReader())
+                                {
+                                    if (dr.Read())
+                                    {
+                                        isUnique = false;
+                                    }
+                                    dr.Close();
+                                }
                             }
-                            dr.Close();
 
                             // If its still unique in the first table, check the DataTable
                             if (isUnique)

@@ -122,13 +122,11 @@ namespace TallaVia.DBTools
                         default: break;
                     }
                     break;
-                // This English text matches ERROR_CANNOT_CREATE_DATABASE_NO_METHOD word for word,
-                // so only ErrorCode tells the two apart.
                 case CDBException.ERROR_CANNOT_CREATE_DATABASE:
                     switch (Language)
                     {
                         case CDBEngine.LANGUAGE_ENGLISH:
-                            return "Cannot create database: No create method found!";
+                            return "Cannot create database!" + supplimentaryMessage;
                         case CDBEngine.LANGUAGE_ROMANIAN:
                             return "Nu pot crea baza de date!" + supplimentaryMessage;
                         default: break;

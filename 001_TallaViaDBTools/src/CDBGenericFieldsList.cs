@@ -24,9 +24,8 @@ namespace TallaVia.DBTools
                 }
             }
 
-            // A missing name returns 0, so every by-name getter in CDBGenericTable silently reads
-            // the first column instead of failing.
-            return 0;
+            // A missing name is an error, so no by-name getter in CDBGenericTable reads another column.
+            throw new ArgumentException("Unknown column: " + fieldName);
         }
     }
 }

@@ -104,9 +104,10 @@ namespace TallaVia.DBTools
             }
             catch (Exception ex)
             {
-                // Any error is only reported, never thrown, so a failed read gives a partial or
-                // empty table, which may even hold half a row.
+                // The error is shown and then thrown on, so no caller goes on with a partial or
+                // empty table.
                 TallaVia.Utils.CAppUtils.showDegubMessage(ex.Message, 2);
+                throw;
             }
         }
 
@@ -210,7 +211,8 @@ namespace TallaVia.DBTools
             if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_INT64) return System.Convert.ToInt32((Int64)content[pos]);
             if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_SBYTE) return (SByte)content[pos];
             if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_DECIMAL) return (Int32)(Decimal)content[pos];
-            // Other types, including Boolean and Double, return 0.
+            if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_BOOLEAN) return (Boolean)content[pos] ? 1 : 0;
+            // Other types, including Double, return 0.
             return 0;
         }
 
@@ -255,8 +257,7 @@ namespace TallaVia.DBTools
 
         public bool getBoolean(int row, int col)
         {
-            // Only an integer-typed 1 counts as true; a TYPE_SYSTEM_BOOLEAN cell reads as 0 from
-            // getInt, so it always gives false.
+            // Only a 1 from getInt counts as true; a TYPE_SYSTEM_BOOLEAN cell reads as 1 or 0 there.
             return getInt(row, col) == 1 ? true : false;
         }
 

@@ -45,10 +45,9 @@ namespace TallaVia.DBTools
 
 		public override CDBGenericTable executeQuerySQL(IDbConnection connection,string query,CDBSQLParams prms,IDbTransaction transaction)
 		{
-			IDataReader reader=getCommand(connection,query,prms,transaction).ExecuteReader();
-			CDBGenericTable table=new CDBGenericTable(reader);
-			reader.Close();
-			return table;
+			using(IDataReader reader=getCommand(connection,query,prms,transaction).ExecuteReader()) {
+				return new CDBGenericTable(reader);
+			}
 		}
 
 		private IDbCommand getCommand(IDbConnection connection,string query,CDBSQLParams prms,IDbTransaction transaction)

@@ -107,9 +107,10 @@ namespace TallaVia.DBTools
 				// be set before the version is read.
 				IDbConnection connection=CConnectionsPool.getConnection(connectionName);
 				IDbCommand command=getDBCommand("Select version From "+statusTable,connection);
-				IDataReader reader=command.ExecuteReader();
-				CDBGenericTable table=new CDBGenericTable(reader);
-				reader.Close();
+				CDBGenericTable table;
+				using(IDataReader reader=command.ExecuteReader()) {
+					table=new CDBGenericTable(reader);
+				}
 
 				// An empty status table yields an empty string rather than an error; only the
 				// first row's version is read.
@@ -206,8 +207,8 @@ namespace TallaVia.DBTools
 									case EDBDefFieldType.Double:
 									case EDBDefFieldType.Boolean:
 										// Numeric, lookup, id and boolean values are written
-										// unquoted, and an empty value becomes 0.
-										if(field.Value.Equals("")) field.Value="0";										
+										// unquoted, and an empty or missing value becomes 0.
+										if(string.IsNullOrEmpty(field.Value)) field.Value="0";										
 										sqlStatement+=field.Value+",";
 										break;
 									default:
@@ -250,6 +251,8 @@ namespace TallaVia.DBTools
 					// provider can give its own syntax.
 					sqlStatement+=getIDFieldDefinition(field);
 					break;
+				// A lookup (child table reference) holds the integer id of the referenced row.
+				case EDBDefFieldType.ChildTable:
 				case EDBDefFieldType.Int:
 					sqlStatement+="Integer";break;
 				case EDBDefFieldType.Double:

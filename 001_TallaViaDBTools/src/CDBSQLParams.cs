@@ -28,9 +28,9 @@ namespace TallaVia.DBTools
                 }
             }
 
-            // An unknown name returns 0 instead of -1, so the string indexer silently returns the
-            // first parameter. On an empty list the indexer throws.
-            return 0;
+            // An unknown name returns -1, so the string indexer throws instead of returning another
+            // parameter.
+            return -1;
         }
 
         public void addParam(String paramName, DbType paramType, Object paramValue)
