@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Xml.Serialization;
 using MySqlConnector;
 using TallaVia.DBTools;
+using TallaVia.EmeralDBDef.Definitions;
 using TallaVia.Utils;
 using Xunit;
 
@@ -94,6 +96,10 @@ namespace TallaVia.Tests
 
             engine.CheckDB(design);
             Assert.Equal(1L, engine.getAggregateValueFromSQL("Select count(*) From tcreate_status", null, null, 0));
+
+            StringWriter field = new StringWriter();
+            new XmlSerializer(typeof(EDBDefField)).Serialize(field, new EDBDefField("pret", EDBDefFieldType.Double, 10, 0));
+            Assert.Equal(0, ((EDBDefField)new XmlSerializer(typeof(EDBDefField)).Deserialize(new StringReader(field.ToString()))).Decimals);
         }
 
         [Fact]

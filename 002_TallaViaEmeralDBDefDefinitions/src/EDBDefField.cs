@@ -15,8 +15,8 @@ namespace TallaVia.EmeralDBDef.Definitions
 		private bool				notNull = false;
 		private int					size = 0;
 		/// <summary>
-		/// Starts at -1 while its DefaultValue is 0, so a new field writes decimals="-1" and a
-		/// field with 0 writes nothing. When that attribute is absent on load, the value stays -1.
+		/// Starts at -1, its DefaultValue, so only a set value is written as decimals="..." and an
+		/// absent attribute loads as -1 again.
 		/// </summary>
 		private int					decimals = -1;
 		private string				defaultValue = null;
@@ -135,7 +135,7 @@ namespace TallaVia.EmeralDBDef.Definitions
 
 		//<summary>Field Decimal Precision (Only for Date/Float/Decimal/Currency Types)</summary>
 		[XmlAttribute("decimals")]
-		[DefaultValue(0)]
+		[DefaultValue(-1)]
 		public int Decimals
 		{
 			get
