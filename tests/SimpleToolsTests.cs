@@ -13,6 +13,7 @@ namespace TallaVia.Tests
             NumberFormatInfo plain = NumberTools.GetNFI();
             Assert.Equal("", plain.NumberGroupSeparator);
             Assert.Equal(NumberFormatInfo.InvariantInfo.NumberDecimalDigits, plain.NumberDecimalDigits);
+            Assert.Equal(0, NumberTools.GetNFI(".", "", 0).NumberDecimalDigits);
 
             NumberFormatInfo lei = NumberTools.GetNFI(".", ",", 2);
             Assert.Equal("1.234.567,50", NumberTools.CurToStr(1234567.5m, lei));
@@ -31,6 +32,7 @@ namespace TallaVia.Tests
             Assert.Equal(1234, i);
             Assert.True(NumberTools.IntNumberValidator("1.234", out i, commaGroups));
             Assert.Equal(1234, i);
+            Assert.False(NumberTools.IntNumberValidator("12.5", out i, commaGroups));
             Assert.False(NumberTools.IntNumberValidator("1.234", out i, dotGroups, false));
             Assert.False(NumberTools.IntNumberValidator("12.5", out i, NumberTools.GetNFI()));
             Assert.Equal(0, i);

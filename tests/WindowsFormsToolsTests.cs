@@ -17,7 +17,8 @@ namespace TallaVia.Tests
                 combo.Add("Alba", 1);
                 combo.Add("Arad", 2);
                 combo.Add("Argeș", "AG");
-                Assert.Equal(3, combo.Items.Count);
+                combo.Add("Nimic", null);
+                Assert.Equal(4, combo.Items.Count);
 
                 combo.SelectByValue("2");
                 Assert.Equal("Arad", combo.Text);

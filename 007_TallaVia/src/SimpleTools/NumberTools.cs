@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace TallaVia.SimpleTools
 {
@@ -7,7 +8,8 @@ namespace TallaVia.SimpleTools
     { 
 
          /// <summary>
-         /// Invariant format with empty group and decimal separators and the default digit count.
+         /// Invariant format with an empty group separator, the invariant decimal separator and the
+         /// default digit count.
          /// </summary>
          public static NumberFormatInfo GetNFI()
          {
@@ -24,7 +26,9 @@ namespace TallaVia.SimpleTools
             try
             {
                 nfi.NumberGroupSeparator = groupSeparator;
-                nfi.NumberDecimalSeparator = decimalSeparator;
+                // An empty decimal separator is not allowed, so the invariant "." stays for it.
+                if (decimalSeparator.Length > 0)
+                    nfi.NumberDecimalSeparator = decimalSeparator;
                 if (decimals != -1) 
                     nfi.NumberDecimalDigits = decimals;
             }
@@ -80,7 +84,10 @@ namespace TallaVia.SimpleTools
                     // With "," as the group separator every "." becomes ","; otherwise every ","
                     // becomes ".". Either way users may type the other grouping mark.
                     strSource = strSource.Replace(nfi.NumberGroupSeparator.Equals(",") ? "." : ",", nfi.NumberGroupSeparator.Equals(",") ? "," : ".");
-                    // Decimal points are not allowed, so "12.5" fails rather than being truncated.
+                    // Decimal points are not allowed, so "12.5" fails rather than being truncated:
+                    // a group mark must be followed by exactly three digits.
+                    if (nfi.NumberGroupSeparator.Length > 0 && Regex.IsMatch(strSource, Regex.Escape(nfi.NumberGroupSeparator) + @"(?!\d{3}(\D|$))"))
+                        return false;
                     number = int.Parse(strSource, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowThousands, nfi);
                 }
                 else

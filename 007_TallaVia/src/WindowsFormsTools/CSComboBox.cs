@@ -54,7 +54,8 @@ namespace TallaVia.WindowsFormsTools
                 // Selecting each index in turn is what makes SelectedValue readable for it, so
                 // SelectedIndexChanged may fire for every item tried.
                 this.SelectedIndex = i;
-                if (this.SelectedValue.ToString() == keyValue.ToString())
+                // Convert.ToString gives "" for a null value or key instead of throwing.
+                if (Convert.ToString(this.SelectedValue) == Convert.ToString(keyValue))
                 {
                     this.EndUpdate();
                     return;
