@@ -63,6 +63,7 @@ namespace TallaVia.Tests
             string cs = "Server=db; Port=3306;TallaVia DBTools Extraparams=yes;Password=x";
 
             Assert.Equal("3306", CParamsStringUtils.getParamValue(cs, "port"));
+            Assert.Equal("3306", CParamsStringUtils.getParamValue("PortX=1;" + cs, "port"));
             Assert.Equal("", CParamsStringUtils.getParamValue(cs, "User"));
 
             Assert.Equal("Server=db;Port=3307;TallaVia DBTools Extraparams=yes;Password=x", CParamsStringUtils.setParamValue(cs, "Port", "3307"));

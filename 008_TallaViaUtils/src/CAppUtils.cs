@@ -114,9 +114,10 @@ namespace TallaVia.Utils
 				System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\" + Application.ProductName);
 			}
 			XmlSerializer serializer = new XmlSerializer(typeof(AppParams.CAppParamsSet));
-			System.IO.TextWriter writer = new System.IO.StreamWriter(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\" + Application.ProductName + "\\ps.xml");
-			serializer.Serialize(writer, appParams);
-			writer.Close();
+			using (System.IO.TextWriter writer = new System.IO.StreamWriter(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\" + Application.ProductName + "\\ps.xml")) {
+				serializer.Serialize(writer, appParams);
+				writer.Close();
+			}
 		}
 
 		#endregion

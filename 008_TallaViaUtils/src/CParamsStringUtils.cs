@@ -15,10 +15,11 @@ namespace TallaVia.Utils
 			string[] paramsArrayStr;
 			paramsArrayStr = paramstr.Split(';');
 			foreach (string paramStr in paramsArrayStr) {
-				// Matches by prefix and ignores case, so asking for "port" also matches
-				// "portNumber=5". An entry with no '=' throws on the [1] index.
-				if (paramStr.Trim().ToLower().StartsWith(paramName.ToLower())) {
-					string[] paramArrayStr = paramStr.Trim().Split('=');
+				// Matches the whole name, ignoring case, so asking for "port" does not match
+				// "portNumber=5". The value runs to the end of the entry, '=' signs included. An
+				// entry with no '=' throws on the [1] index.
+				if (paramStr.Split('=')[0].Trim().ToLower().Equals(paramName.ToLower())) {
+					string[] paramArrayStr = paramStr.Trim().Split(new char[] {'='}, 2);
 					return paramArrayStr[1].Trim();
 				}
 			}
@@ -28,8 +29,8 @@ namespace TallaVia.Utils
 		
 		#region setParamValue Method
 		/// <summary>
-		/// Replaces every entry whose name starts with paramName, or appends "paramName=paramValue"
-		/// when none does. Example: ("a=1;b=2", "b", "3") gives "a=1;b=3".
+		/// Replaces every entry named paramName, ignoring case, or appends "paramName=paramValue"
+		/// when none is. Example: ("a=1;b=2", "b", "3") gives "a=1;b=3".
 		/// </summary>
 		public static string setParamValue(string paramstr, string paramName, string paramValue) {
 			string res = ""; 
@@ -37,7 +38,7 @@ namespace TallaVia.Utils
 			paramsArrayStr = paramstr.Split(';');
 			bool found = false;
 			foreach (string paramStr in paramsArrayStr) {
-				if (paramStr.Trim().ToLower().StartsWith(paramName.ToLower())) {
+				if (paramStr.Split('=')[0].Trim().ToLower().Equals(paramName.ToLower())) {
 					found = true;
 					string[] paramArrayStr = paramStr.Trim().Split('=');
 					// Writes the caller's paramName spelling and drops the entry's original text,
