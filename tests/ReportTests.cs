@@ -92,6 +92,7 @@ namespace TallaVia.Tests
             Assert.False(PrintDriver.Inked(page, 150, 84, 1, 2));               //   hollow
             Assert.True(PrintDriver.Inked(page, 95, 115, 20, 6));               // label
             Assert.True(PrintDriver.Inked(page, 98, 143, 14, 14));              // rotated label
+            Assert.True(PrintDriver.Inked(page, 110.5f, 149, 2, 6));            //   as large as unrotated text
         }
 
         [Fact]

@@ -54,9 +54,9 @@ namespace TallaVia.EmeralRep
 		{
 			try
 			{
-				// FileMode.Open throws if the file does not exist; the stream is closed by the
-				// overload below once deserializing succeeds.
-				FileStream file = new FileStream(XMLReportDesignFilePath, FileMode.Open);
+				// FileMode.Open throws if the file does not exist; the file is opened for reading
+				// only, and the stream is closed by the overload below, also when deserializing fails.
+				FileStream file = new FileStream(XMLReportDesignFilePath, FileMode.Open, FileAccess.Read);
 				PrintXML(file, preview);
 			}
 			catch
@@ -82,8 +82,14 @@ namespace TallaVia.EmeralRep
 			// or files.
 			settings.DtdProcessing = DtdProcessing.Prohibit;
 			settings.XmlResolver = null;
-			reportDesign = (ERepDesign) serializer.Deserialize(XmlReader.Create(XMLReportDesign, settings));
-			XMLReportDesign.Close();
+			try
+			{
+				reportDesign = (ERepDesign) serializer.Deserialize(XmlReader.Create(XMLReportDesign, settings));
+			}
+			finally
+			{
+				XMLReportDesign.Close();
+			}
 
 			Print(reportDesign, preview);
 		}

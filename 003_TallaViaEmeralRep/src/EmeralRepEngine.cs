@@ -51,7 +51,12 @@ namespace TallaVia.EmeralRep
 			
 			// Preview skips the printer dialog and uses the default printer's settings.
 			if (!preview && printDlg.ShowDialog() != DialogResult.OK)
+			{
+				printDlg.Dispose();
+				pd.Dispose();
 				return;
+			}
+			printDlg.Dispose();
 
 			// Matches the layout's paper name against the PaperKind names the printer offers,
 			// ignoring case. If nothing matches, the printer's default paper stays; if several
@@ -75,11 +80,13 @@ namespace TallaVia.EmeralRep
 				previewDialog.WindowState = FormWindowState.Maximized;
 			
 				previewDialog.ShowDialog();				
+				previewDialog.Dispose();
 			}
 			else
 			{
 				pd.Print();
 			}
+			pd.Dispose();
 		}
 
 		/// <summary>
@@ -134,6 +141,8 @@ namespace TallaVia.EmeralRep
 					Bitmap bm = new Bitmap(1, 1);
 					bm.SetPixel(0, 0, Color.Black);
 					gr.DrawImageUnscaled(bm, ERepTools.ConvertToDisplay(point.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(point.Dimensions.Top, reportDesign.Unit) + offsetY);
+					bm.Dispose();
+					p.Dispose();
 				}
 				else if (element.GetType() == typeof(ERepLine))
 				{
@@ -148,6 +157,7 @@ namespace TallaVia.EmeralRep
 					else
 						gr.DrawLine(p, new Point(ERepTools.ConvertToDisplay(line.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(line.Dimensions.Top + line.Dimensions.Height, reportDesign.Unit) + offsetY), 
 							new Point(ERepTools.ConvertToDisplay(line.Dimensions.Left + line.Dimensions.Width, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(line.Dimensions.Top, reportDesign.Unit) + offsetY));
+					p.Dispose();
 				}
 				else if (element.GetType() == typeof(ERepRectangle))
 				{
@@ -155,6 +165,7 @@ namespace TallaVia.EmeralRep
 
 					Pen p = new Pen(Color.Black, rectangle.PenWidth);
 					gr.DrawRectangle(p, new Rectangle(ERepTools.ConvertToDisplay(rectangle.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(rectangle.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(rectangle.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(rectangle.Dimensions.Height, reportDesign.Unit)));
+					p.Dispose();
 				}
 				else if (element.GetType() == typeof(ERepEllipse))
 				{
@@ -162,11 +173,13 @@ namespace TallaVia.EmeralRep
 
 					Pen p = new Pen(Color.Black, 1);
 					gr.DrawEllipse(p, new RectangleF(ERepTools.ConvertToDisplay(ellipse.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(ellipse.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(ellipse.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(ellipse.Dimensions.Height, reportDesign.Unit)));
+					p.Dispose();
 				}
 				else if (element.GetType() == typeof(ERepLabel))
 				{
 					ERepLabel text = (ERepLabel) element;
 					StringFormat sf = new StringFormat();
+					Font font = text.Font.getFont();
 					sf.Alignment = text.HorizontalAlignment;
 					sf.LineAlignment = text.VerticalAlignment;
 					sf.FormatFlags = sf.FormatFlags | (text.NoClip ? StringFormatFlags.NoClip : 0);
@@ -176,17 +189,22 @@ namespace TallaVia.EmeralRep
 					// Angles within 0.01 degrees of zero take the plain DrawString path; any other
 					// angle turns the text into a path rotated around the centre of its box.
 					if (Math.Abs(text.Angle) < .01)
-						gr.DrawString(text.Text, text.Font.getFont(), new SolidBrush(Color.Black), new RectangleF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit)), sf);
+						gr.DrawString(text.Text, font, Brushes.Black, new RectangleF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit)), sf);
 					else
 					{
-						GraphicsPath textPath = new GraphicsPath();
-						textPath.AddString(text.Text, text.Font.getFont().FontFamily, (int) text.Font.getFont().Style, text.Font.getFont().Size, new RectangleF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit)), sf);
-						Matrix rotateMatrix = new Matrix();
-						rotateMatrix.RotateAt(text.Angle, new PointF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX + ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit) / 2, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY + ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit) / 2));
-						textPath.Transform(rotateMatrix);
-						gr.FillPath(Brushes.Black, textPath);
-						textPath.Dispose();
+						// The path takes its em size in the layout's world unit, so the point size is
+						// converted to it, as DrawString does.
+						using (GraphicsPath textPath = new GraphicsPath())
+						using (Matrix rotateMatrix = new Matrix())
+						{
+							textPath.AddString(text.Text, font.FontFamily, (int) font.Style, ERepTools.ConvertUnit(font.SizeInPoints, ERepUnit.Point, ERepUnit.Display), new RectangleF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit)), sf);
+							rotateMatrix.RotateAt(text.Angle, new PointF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX + ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit) / 2, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY + ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit) / 2));
+							textPath.Transform(rotateMatrix);
+							gr.FillPath(Brushes.Black, textPath);
+						}
 					}
+					sf.Dispose();
+					font.Dispose();
 				}
 			}
 		}
