@@ -169,14 +169,20 @@ namespace FacturiLite
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(Setari));
-                FileStream file1 = new FileStream(Application.StartupPath + "\\setari.xml", FileMode.Open);
+                FileStream file1 = new FileStream(Application.StartupPath + "\\setari.xml", FileMode.Open, FileAccess.Read);
                 XmlReaderSettings xmlSettings = new XmlReaderSettings();
                 // A DOCTYPE in the settings file is skipped instead of being processed. With the
                 // resolver set to null, no external resource is fetched while reading.
                 xmlSettings.DtdProcessing = DtdProcessing.Ignore;
                 xmlSettings.XmlResolver = null;
-                this.setari = (Setari)serializer.Deserialize(XmlReader.Create(file1, xmlSettings));
-                file1.Close();
+                try
+                {
+                    this.setari = (Setari)serializer.Deserialize(XmlReader.Create(file1, xmlSettings));
+                }
+                finally
+                {
+                    file1.Close();
+                }
                 IncarcaMargini();
                 browser.Url = new Uri("http://www.programe.example/reclame_programe/facturi_lite0.2.php?id=" + setari.myID, UriKind.Absolute);
             }
@@ -1548,7 +1554,7 @@ namespace FacturiLite
                     if (nume.Length > 4)
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(DateFacturiLite));
-                        FileStream file1 = new FileStream(nume, FileMode.Open);
+                        FileStream file1 = new FileStream(nume, FileMode.Open, FileAccess.Read);
                         XmlReaderSettings xmlSettings = new XmlReaderSettings();
                         // These reader settings match the ones used for setari.xml: the DTD is
                         // ignored and nothing external is resolved while reading an invoice file.
@@ -1557,8 +1563,14 @@ namespace FacturiLite
                         // The whole DateFacturiLite object is replaced before IncarcaDate runs, so
                         // the form shows only what the file holds and nothing from the previous
                         // invoice's data.
-                        this.date = (DateFacturiLite)serializer.Deserialize(XmlReader.Create(file1, xmlSettings));
-                        file1.Close();
+                        try
+                        {
+                            this.date = (DateFacturiLite)serializer.Deserialize(XmlReader.Create(file1, xmlSettings));
+                        }
+                        finally
+                        {
+                            file1.Close();
+                        }
 
                         IncarcaDate();
                         setari.initialDirectory = Path.GetDirectoryName(nume);
