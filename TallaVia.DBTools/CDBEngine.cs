@@ -239,11 +239,11 @@ namespace TallaVia.DBTools
             catch (Exception ex)
             {
                 // Creating a missing database is allowed only when the connection string has this
-                // option set to "true", ignoring case, and only for provider Type 4; every other
+                // option set to "true", ignoring case, and only for an OLE DB provider; every other
                 // case rethrows as ERROR_NO_WORKING_CONNECTION.
                 if (CParamsStringUtils.getParamValue(CConnectionsPool.getConnectionString(ConnectionName), "TallaVia DBTools Allow Create New Database").ToLower().Equals("true"))
                 {
-                    if (CConnectionsPool.getProvider(ConnectionName).Type == 4)
+                    if (CConnectionsPool.getProvider(ConnectionName).Type == CDBObjectsProvider.TYPE_OLEDB)
                     {
                         CConnectionsPool.getProvider(ConnectionName).createDatabase(true);
 
@@ -414,10 +414,10 @@ namespace TallaVia.DBTools
         /// <param name="lookAlsoIn">If this is not null the id should also be unique in this DataTable</param>
         public static String getNewID(String tableName, String localPrefix, DataTable lookAlsoIn, IDbConnection connection, CDBObjectsProvider provider, int databaseType)
         {
-            // Only databaseType 1 generates an id; every other value returns an empty string.
+            // Only a MySQL databaseType generates an id; every other value returns an empty string.
             switch (databaseType)
             {
-                case 1:
+                case CDBObjectsProvider.TYPE_MYSQL:
                     {
                         Random random = new Random();
                         String newID = "";

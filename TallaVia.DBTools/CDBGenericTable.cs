@@ -39,7 +39,7 @@ namespace TallaVia.DBTools
         [Conditional("DEBUG")]
         private void testUnknownType(int fieldType, String dataType)
         {
-            if (fieldType == -1)
+            if (fieldType == CDBGenericField.TYPE_UNKNOWN)
                 System.Windows.Forms.MessageBox.Show("Warning: Unknown type found: " + dataType);
         }
 
@@ -106,7 +106,7 @@ namespace TallaVia.DBTools
             {
                 // The error is shown and then thrown on, so no caller goes on with a partial or
                 // empty table.
-                TallaVia.Utils.CAppUtils.showDegubMessage(ex.Message, 2);
+                TallaVia.Utils.CAppUtils.showDegubMessage(ex.Message, TallaVia.Utils.CAppUtils.DEBUG_MESSAGE_TYPE_ERROR);
                 throw;
             }
         }
@@ -246,7 +246,7 @@ namespace TallaVia.DBTools
 
             if (content[pos] == null) return 0;
             if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_DECIMAL) return (Decimal)content[pos];
-            if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_SINGLE) return (Decimal)(Single)(Single)content[pos];
+            if (fields[col].Type == CDBGenericField.TYPE_SYSTEM_SINGLE) return (Decimal)(Single)content[pos];
             return 0;
         }
 

@@ -22,7 +22,7 @@ namespace TallaVia.DBTools
 		
 		protected int type=TYPE_UNKNOWN;
 		protected string dbParamGroupName="DB";
-		private int language=1;
+		private int language=CDBEngine.LANGUAGE_ENGLISH;
 		private string connectionName="";
 
 		protected CDBObjectsProvider()
@@ -80,8 +80,8 @@ namespace TallaVia.DBTools
 				reader.Close();								
 			}catch(Exception ex) {		
 				// Every failure, whether from the pool, the command or the reader, is wrapped as
-				// error 1001 with the inner exception kept.
-				throw new CDBException(Language,1001,ex.Message,ex);				
+				// ERROR_INVALID_CONNECTION with the inner exception kept.
+				throw new CDBException(Language,CDBException.ERROR_INVALID_CONNECTION,ex.Message,ex);				
 			}			
 		}		
 
@@ -118,7 +118,7 @@ namespace TallaVia.DBTools
 				return table.getString(0,"version","");
 											
 			}catch(Exception ex) {
-				throw new CDBException(Language,10000,ex.Message,ex);		
+				throw new CDBException(Language,CDBException.ERROR_UNKNOWN_ERROR,ex.Message,ex);		
 			}
 		}
 		
@@ -127,7 +127,7 @@ namespace TallaVia.DBTools
 		/// </summary>
 		public virtual void createDatabase(bool askForNew)
 		{
-			throw new CDBException(Language,1002,"");
+			throw new CDBException(Language,CDBException.ERROR_CANNOT_CREATE_DATABASE_NO_METHOD,"");
 		}
 		public virtual void createTable(EDBDefTable tableDef)
 		{
@@ -153,13 +153,13 @@ namespace TallaVia.DBTools
 				IDbConnection connection=CConnectionsPool.getConnection(this.connectionName);
 				Console.WriteLine(sqlStatement);
 				IDbCommand command=getDBCommand(sqlStatement,connection);
-				int result=command.ExecuteNonQuery();
+				command.ExecuteNonQuery();
 			
 				// Now, insert initial values if any
 				addValuesInTable(prefix,tableDef,initialValues);
 
 			}catch(Exception ex) {
-				throw new CDBException(Language,1004,ex.Message,ex);
+				throw new CDBException(Language,CDBException.ERROR_CANNOT_CREATE_TABLE,ex.Message,ex);
 			}
 		}
 		
@@ -170,7 +170,7 @@ namespace TallaVia.DBTools
 		public virtual void addValuesInTable(EDBDefDefinition definition, EDBDefInitialTable initialTable)
 		{
 			// Matches by exact, case-sensitive name and keeps scanning, so every table with that
-			// name receives the values; no match raises error 1006.
+			// name receives the values; no match raises ERROR_CANNOT_FIND_TABLE.
 			bool findTable=false;
 			foreach(EDBDefTable table in definition.Tables) {
 				if(table.Name==initialTable.Name) {
@@ -179,7 +179,7 @@ namespace TallaVia.DBTools
 				}
 
 			}
-			if(!findTable) throw new CDBException(Language,1006,initialTable.Name);
+			if(!findTable) throw new CDBException(Language,CDBException.ERROR_CANNOT_FIND_TABLE,initialTable.Name);
 			
 		}
 		public virtual void addValuesInTable(string prefix,EDBDefTable tableDef,EDBDefInitialTable initialValues)
@@ -228,16 +228,16 @@ namespace TallaVia.DBTools
 						IDbConnection connection=CConnectionsPool.getConnection(this.connectionName);
 						IDbCommand command=getDBCommand(sqlStatement,connection);						
 						int result=command.ExecuteNonQuery();
-						// Each insert must affect exactly one row; otherwise error 1005 is raised,
-						// which the catch below wraps again as 1005 carrying only the message.
+						// Each insert must affect exactly one row; otherwise ERROR_CANNOT_INSERT_ROW_WITH_VALUES
+						// is raised, which the catch below wraps again, carrying only the message.
 						if(result!=1) {
-							throw new CDBException(Language,1005,tableDef.Name);
+							throw new CDBException(Language,CDBException.ERROR_CANNOT_INSERT_ROW_WITH_VALUES,tableDef.Name);
 						}
 					}
 				}
 
 			}catch(Exception ex) {				
-				throw new CDBException(Language,1005,ex.Message);								
+				throw new CDBException(Language,CDBException.ERROR_CANNOT_INSERT_ROW_WITH_VALUES,ex.Message);								
 			}
 		}
 
