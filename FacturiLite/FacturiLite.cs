@@ -107,15 +107,15 @@ namespace FacturiLite
         protected System.Windows.Forms.TextBox txtTotalTVA;
         private System.Windows.Forms.Label label32;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button button6;
-        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button cmdIncarca;
+        private System.Windows.Forms.Button cmdSalveaza;
         private System.Windows.Forms.OpenFileDialog dlgOpenFile;
         private System.Windows.Forms.SaveFileDialog dlgSaveFile;
-        private System.Windows.Forms.Button cmbPreview;
-        private System.Windows.Forms.Button cmbListeaza;
+        private System.Windows.Forms.Button cmdPreview;
+        private System.Windows.Forms.Button cmdListeaza;
         protected System.Windows.Forms.ContextMenuStrip cntMnuSpecial;
         private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button cmdSpecial;
         protected System.Windows.Forms.ToolTip ttipJudetul;
         private System.Windows.Forms.Label label35;
         private System.Windows.Forms.TextBox txtDAutoNr;
@@ -191,7 +191,7 @@ namespace FacturiLite
                 // A fresh random id for this installation. NextDouble is in [0, 1), so the id is
                 // non-negative. It is stored in setari and written back to setari.xml on close,
                 // which lets later starts reuse it.
-                setari.myID = (long)(new Random().NextDouble() * 9223372036854775807);
+                setari.myID = (long)(new Random().NextDouble() * long.MaxValue);
                 browser.Url = new Uri("http://www.programe.example/reclame_programe/facturi_lite0.2.php?first_time=t&id=" + setari.myID, UriKind.Absolute);
             }
             #endregion
@@ -277,17 +277,17 @@ namespace FacturiLite
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.rbA5 = new System.Windows.Forms.RadioButton();
             this.rbA4 = new System.Windows.Forms.RadioButton();
-            this.cmbPreview = new System.Windows.Forms.Button();
-            this.cmbListeaza = new System.Windows.Forms.Button();
-            this.button6 = new System.Windows.Forms.Button();
-            this.button5 = new System.Windows.Forms.Button();
+            this.cmdPreview = new System.Windows.Forms.Button();
+            this.cmdListeaza = new System.Windows.Forms.Button();
+            this.cmdIncarca = new System.Windows.Forms.Button();
+            this.cmdSalveaza = new System.Windows.Forms.Button();
             this.dlgOpenFile = new System.Windows.Forms.OpenFileDialog();
             this.dlgSaveFile = new System.Windows.Forms.SaveFileDialog();
             this.cntMnuSpecial = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuTotaluri = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAjutor = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.cmdSpecial = new System.Windows.Forms.Button();
             this.ttipJudetul = new System.Windows.Forms.ToolTip(this.components);
             this.label35 = new System.Windows.Forms.Label();
             this.txtDAutoNr = new System.Windows.Forms.TextBox();
@@ -865,10 +865,10 @@ namespace FacturiLite
             this.groupBox1.BackColor = System.Drawing.SystemColors.Control;
             this.groupBox1.Controls.Add(this.rbA5);
             this.groupBox1.Controls.Add(this.rbA4);
-            this.groupBox1.Controls.Add(this.cmbPreview);
-            this.groupBox1.Controls.Add(this.cmbListeaza);
-            this.groupBox1.Controls.Add(this.button6);
-            this.groupBox1.Controls.Add(this.button5);
+            this.groupBox1.Controls.Add(this.cmdPreview);
+            this.groupBox1.Controls.Add(this.cmdListeaza);
+            this.groupBox1.Controls.Add(this.cmdIncarca);
+            this.groupBox1.Controls.Add(this.cmdSalveaza);
             this.groupBox1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.groupBox1.ForeColor = System.Drawing.SystemColors.ControlText;
             this.groupBox1.Location = new System.Drawing.Point(283, 8);
@@ -900,45 +900,45 @@ namespace FacturiLite
             this.rbA4.Text = "A4";
             this.rbA4.UseVisualStyleBackColor = true;
             // 
-            // cmbPreview
+            // cmdPreview
             // 
-            this.cmbPreview.Location = new System.Drawing.Point(76, 20);
-            this.cmbPreview.Name = "cmbPreview";
-            this.cmbPreview.Size = new System.Drawing.Size(60, 23);
-            this.cmbPreview.TabIndex = 3;
-            this.cmbPreview.Text = "Preview";
-            this.cmbPreview.UseVisualStyleBackColor = true;
-            this.cmbPreview.Click += new System.EventHandler(this.cmbPreview_Click);
+            this.cmdPreview.Location = new System.Drawing.Point(76, 20);
+            this.cmdPreview.Name = "cmdPreview";
+            this.cmdPreview.Size = new System.Drawing.Size(60, 23);
+            this.cmdPreview.TabIndex = 3;
+            this.cmdPreview.Text = "Preview";
+            this.cmdPreview.UseVisualStyleBackColor = true;
+            this.cmdPreview.Click += new System.EventHandler(this.cmdPreview_Click);
             // 
-            // cmbListeaza
+            // cmdListeaza
             // 
-            this.cmbListeaza.Location = new System.Drawing.Point(76, 48);
-            this.cmbListeaza.Name = "cmbListeaza";
-            this.cmbListeaza.Size = new System.Drawing.Size(60, 23);
-            this.cmbListeaza.TabIndex = 4;
-            this.cmbListeaza.Text = "Listează";
-            this.cmbListeaza.UseVisualStyleBackColor = true;
-            this.cmbListeaza.Click += new System.EventHandler(this.cmbListeaza_Click);
+            this.cmdListeaza.Location = new System.Drawing.Point(76, 48);
+            this.cmdListeaza.Name = "cmdListeaza";
+            this.cmdListeaza.Size = new System.Drawing.Size(60, 23);
+            this.cmdListeaza.TabIndex = 4;
+            this.cmdListeaza.Text = "Listează";
+            this.cmdListeaza.UseVisualStyleBackColor = true;
+            this.cmdListeaza.Click += new System.EventHandler(this.cmdListeaza_Click);
             // 
-            // button6
+            // cmdIncarca
             // 
-            this.button6.Location = new System.Drawing.Point(140, 48);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(60, 23);
-            this.button6.TabIndex = 6;
-            this.button6.Text = "Încarcă";
-            this.button6.UseVisualStyleBackColor = true;
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.cmdIncarca.Location = new System.Drawing.Point(140, 48);
+            this.cmdIncarca.Name = "cmdIncarca";
+            this.cmdIncarca.Size = new System.Drawing.Size(60, 23);
+            this.cmdIncarca.TabIndex = 6;
+            this.cmdIncarca.Text = "Încarcă";
+            this.cmdIncarca.UseVisualStyleBackColor = true;
+            this.cmdIncarca.Click += new System.EventHandler(this.cmdIncarca_Click);
             // 
-            // button5
+            // cmdSalveaza
             // 
-            this.button5.Location = new System.Drawing.Point(140, 20);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(60, 23);
-            this.button5.TabIndex = 5;
-            this.button5.Text = "Salvează";
-            this.button5.UseVisualStyleBackColor = true;
-            this.button5.Click += new System.EventHandler(this.button5_Click);
+            this.cmdSalveaza.Location = new System.Drawing.Point(140, 20);
+            this.cmdSalveaza.Name = "cmdSalveaza";
+            this.cmdSalveaza.Size = new System.Drawing.Size(60, 23);
+            this.cmdSalveaza.TabIndex = 5;
+            this.cmdSalveaza.Text = "Salvează";
+            this.cmdSalveaza.UseVisualStyleBackColor = true;
+            this.cmdSalveaza.Click += new System.EventHandler(this.cmdSalveaza_Click);
             // 
             // dlgOpenFile
             // 
@@ -977,23 +977,23 @@ namespace FacturiLite
             // 
             // groupBox2
             // 
-            this.groupBox2.Controls.Add(this.button1);
+            this.groupBox2.Controls.Add(this.cmdSpecial);
             this.groupBox2.Location = new System.Drawing.Point(527, 560);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(244, 44);
             this.groupBox2.TabIndex = 191;
             this.groupBox2.TabStop = false;
             // 
-            // button1
+            // cmdSpecial
             // 
-            this.button1.Location = new System.Drawing.Point(84, 16);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(76, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Special";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
-            this.button1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.button1_MouseClick);
+            this.cmdSpecial.Location = new System.Drawing.Point(84, 16);
+            this.cmdSpecial.Name = "cmdSpecial";
+            this.cmdSpecial.Size = new System.Drawing.Size(76, 23);
+            this.cmdSpecial.TabIndex = 0;
+            this.cmdSpecial.Text = "Special";
+            this.cmdSpecial.UseVisualStyleBackColor = true;
+            this.cmdSpecial.Click += new System.EventHandler(this.cmdSpecial_Click);
+            this.cmdSpecial.MouseClick += new System.Windows.Forms.MouseEventHandler(this.cmdSpecial_MouseClick);
             // 
             // ttipJudetul
             // 
@@ -1371,7 +1371,7 @@ namespace FacturiLite
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "TallaVia Facturi Lite 0.2.1";
             this.Load += new System.EventHandler(this.FacturiLite_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FacturiIxsalix_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FacturiLite_FormClosing);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.cntMnuSpecial.ResumeLayout(false);
@@ -1388,7 +1388,7 @@ namespace FacturiLite
 
         
 
-        private void button5_Click(object sender, System.EventArgs e)
+        private void cmdSalveaza_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -1540,7 +1540,7 @@ namespace FacturiLite
             txtDOra.Text = this.date.dOra ;
         }
 
-        private void button6_Click(object sender, System.EventArgs e)
+        private void cmdIncarca_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -1601,7 +1601,7 @@ namespace FacturiLite
         /// Writes setari.xml next to the executable every time the form closes. This is the file
         /// the constructor reads, and it carries myID and initialDirectory to the next start.
         /// </summary>
-        private void FacturiIxsalix_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void FacturiLite_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             if (PreiaMargini())
             {
@@ -1625,18 +1625,18 @@ namespace FacturiLite
         
 		#region Printarea Formularului
 
-		private void cmbListeaza_Click(object sender, System.EventArgs e)
+		private void cmdListeaza_Click(object sender, System.EventArgs e)
 		{
 			PreiaDate();
             if (PreiaMargini())
             {
                 // The third argument is false for printing and true for preview; everything else
-                // matches cmbPreview_Click.
+                // matches cmdPreview_Click.
                 FacturiEngine.ListeazaFacturaLitev2(this.date, this.setari.tipPagina, false, nfiForPrinting);
             }
         }
 
-        private void cmbPreview_Click(object sender, System.EventArgs e)
+        private void cmdPreview_Click(object sender, System.EventArgs e)
         {
             PreiaDate();
             if (PreiaMargini())
@@ -1649,10 +1649,10 @@ namespace FacturiLite
         
 		#region Meniul Special
 		
-        private void button1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void cmdSpecial_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // e.X and e.Y are relative to button1, so the menu opens where the button was clicked.
-            this.cntMnuSpecial.Show(this.button1, new Point(e.X, e.Y));
+            // e.X and e.Y are relative to cmdSpecial, so the menu opens where the button was clicked.
+            this.cntMnuSpecial.Show(this.cmdSpecial, new Point(e.X, e.Y));
         }
 
         /// <summary>
@@ -1710,7 +1710,7 @@ namespace FacturiLite
         #endregion
 
         #region Rezerve
-        private void button1_Click(object sender, System.EventArgs e)
+        private void cmdSpecial_Click(object sender, System.EventArgs e)
         {
 		}
 

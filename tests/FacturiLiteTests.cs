@@ -112,7 +112,7 @@ namespace TallaVia.Tests
                 form.DataFactura.Value = new DateTime(2024, 3, 5);
 
                 FormDriver.AnswerFileDialog("Salveaza datele din formulare", file);
-                FormDriver.Click(form, "button5_Click");
+                FormDriver.Click(form, "cmdSalveaza_Click");
 
                 Assert.Equal(folder, form.setari.initialDirectory);
             }
@@ -140,7 +140,7 @@ namespace TallaVia.Tests
                 form.DataFactura.Value = new DateTime(2024, 3, 5);
                 form.DataExpedierii.Value = new DateTime(2024, 3, 7);
                 FormDriver.AnswerFileDialog("Salveaza datele din formulare", file);
-                FormDriver.Click(form, "button5_Click");
+                FormDriver.Click(form, "cmdSalveaza_Click");
             }
 
             using (TestFacturiLite form = new TestFacturiLite())
@@ -148,7 +148,7 @@ namespace TallaVia.Tests
                 form.Show();
                 form.setari.initialDirectory = Path.GetTempPath();
                 FormDriver.AnswerFileDialog("Incarca datele formularelor din ...", file);
-                FormDriver.Click(form, "button6_Click");
+                FormDriver.Click(form, "cmdIncarca_Click");
 
                 foreach (KeyValuePair<string, TextBox> box in form.TextBoxes())
                     Assert.Equal(texts[box.Key], box.Value.Text);
@@ -163,7 +163,7 @@ namespace TallaVia.Tests
                 bool errorShown = false;
                 FormDriver.AnswerFileDialog("Incarca datele formularelor din ...", broken);
                 FormDriver.WhenShown("Incarcarea datelor", delegate (Form box) { errorShown = true; box.Close(); });
-                FormDriver.Click(form, "button6_Click");
+                FormDriver.Click(form, "cmdIncarca_Click");
                 Assert.True(errorShown);
             }
         }

@@ -38,7 +38,7 @@ namespace TallaVia.Tests
         {
             using (TestFacturiLite form = FilledForm(true))
             {
-                Bitmap page = PrintDriver.PreviewPage(() => FormDriver.Click(form, "cmbPreview_Click"));
+                Bitmap page = PrintDriver.PreviewPage(() => FormDriver.Click(form, "cmdPreview_Click"));
                 Assert.True(page.Width < page.Height);
                 Assert.True(PrintDriver.Inked(page, 50, 6.5f, 10, 1));          // top of the box
                 Assert.True(PrintDriver.Inked(page, 50, 288.5f, 10, 1));        // its bottom, 282 mm down
@@ -54,7 +54,7 @@ namespace TallaVia.Tests
         {
             using (TestFacturiLite form = FilledForm(false))
             {
-                Bitmap page = PrintDriver.PreviewPage(() => FormDriver.Click(form, "cmbPreview_Click"));
+                Bitmap page = PrintDriver.PreviewPage(() => FormDriver.Click(form, "cmdPreview_Click"));
                 // Mono's preview keeps the page portrait; the printed page is landscape.
                 Assert.True(PrintDriver.Inked(page, 50, 141.5f, 10, 1));        // bottom of the box, 135 mm down
                 Assert.False(PrintDriver.Inked(page, 50, 288.5f, 10, 1));
@@ -69,7 +69,7 @@ namespace TallaVia.Tests
         {
             using (TestFacturiLite form = FilledForm(true))
             {
-                string pdf = PrintDriver.PrintedPdf(() => FormDriver.Click(form, "cmbListeaza_Click"));
+                string pdf = PrintDriver.PrintedPdf(() => FormDriver.Click(form, "cmdListeaza_Click"));
                 string text = PrintDriver.Run("pdftotext", "\"" + pdf + "\" -");
                 Assert.Contains("FACTURA", text);
                 Assert.Contains("Furnizor Exemplu SRL", text);
