@@ -107,7 +107,7 @@ namespace TallaVia.EmeralRep
 			// offset of 100 - 20 = 80. In preview the border is clamped at zero because the
 			// visible area can be larger than the page. A printer page whose visible area comes
 			// back empty (Mono does so) is taken as having no unprintable border.
-			RectangleF visible = gr.VisibleClipBounds.IsEmpty ? (RectangleF) ppea.PageBounds : gr.VisibleClipBounds;
+			RectangleF visible = gr.VisibleClipBounds.IsEmpty ? ppea.PageBounds : gr.VisibleClipBounds;
 			// On such a page Mono places and sizes text as if the page unit were the point, 100/72
 			// times too large, while lines follow the page unit. Points scaled to 1/100 inch keep
 			// the lines where they are and bring the text to the same scale.
@@ -136,13 +136,11 @@ namespace TallaVia.EmeralRep
 				{
 					ERepPoint point = (ERepPoint) element;
 
-					Pen p = new Pen(Color.Black, 1);
 					// A 1x1 bitmap is drawn because GDI+ has no single-pixel draw call.
 					Bitmap bm = new Bitmap(1, 1);
 					bm.SetPixel(0, 0, Color.Black);
 					gr.DrawImageUnscaled(bm, ERepTools.ConvertToDisplay(point.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(point.Dimensions.Top, reportDesign.Unit) + offsetY);
 					bm.Dispose();
-					p.Dispose();
 				}
 				else if (element.GetType() == typeof(ERepLine))
 				{
@@ -177,19 +175,19 @@ namespace TallaVia.EmeralRep
 				}
 				else if (element.GetType() == typeof(ERepLabel))
 				{
-					ERepLabel text = (ERepLabel) element;
+					ERepLabel label = (ERepLabel) element;
 					StringFormat sf = new StringFormat();
-					Font font = text.Font.getFont();
-					sf.Alignment = text.HorizontalAlignment;
-					sf.LineAlignment = text.VerticalAlignment;
-					sf.FormatFlags = sf.FormatFlags | (text.NoClip ? StringFormatFlags.NoClip : 0);
-					sf.FormatFlags = sf.FormatFlags | (text.NoWrap ? StringFormatFlags.NoWrap : 0);
-					sf.FormatFlags = sf.FormatFlags | (text.DirectionVertical ? StringFormatFlags.DirectionVertical : 0);
+					Font font = label.Font.getFont();
+					sf.Alignment = label.HorizontalAlignment;
+					sf.LineAlignment = label.VerticalAlignment;
+					sf.FormatFlags = sf.FormatFlags | (label.NoClip ? StringFormatFlags.NoClip : 0);
+					sf.FormatFlags = sf.FormatFlags | (label.NoWrap ? StringFormatFlags.NoWrap : 0);
+					sf.FormatFlags = sf.FormatFlags | (label.DirectionVertical ? StringFormatFlags.DirectionVertical : 0);
 			
 					// Angles within 0.01 degrees of zero take the plain DrawString path; any other
 					// angle turns the text into a path rotated around the centre of its box.
-					if (Math.Abs(text.Angle) < .01)
-						gr.DrawString(text.Text, font, Brushes.Black, new RectangleF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit)), sf);
+					if (Math.Abs(label.Angle) < .01)
+						gr.DrawString(label.Text, font, Brushes.Black, new RectangleF(ERepTools.ConvertToDisplay(label.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(label.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(label.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(label.Dimensions.Height, reportDesign.Unit)), sf);
 					else
 					{
 						// The path takes its em size in the layout's world unit, so the point size is
@@ -197,8 +195,8 @@ namespace TallaVia.EmeralRep
 						using (GraphicsPath textPath = new GraphicsPath())
 						using (Matrix rotateMatrix = new Matrix())
 						{
-							textPath.AddString(text.Text, font.FontFamily, (int) font.Style, ERepTools.ConvertUnit(font.SizeInPoints, ERepUnit.Point, ERepUnit.Display), new RectangleF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit)), sf);
-							rotateMatrix.RotateAt(text.Angle, new PointF(ERepTools.ConvertToDisplay(text.Dimensions.Left, reportDesign.Unit) + offsetX + ERepTools.ConvertToDisplay(text.Dimensions.Width, reportDesign.Unit) / 2, ERepTools.ConvertToDisplay(text.Dimensions.Top, reportDesign.Unit) + offsetY + ERepTools.ConvertToDisplay(text.Dimensions.Height, reportDesign.Unit) / 2));
+							textPath.AddString(label.Text, font.FontFamily, (int) font.Style, ERepTools.ConvertUnit(font.SizeInPoints, ERepUnit.Point, ERepUnit.Display), new RectangleF(ERepTools.ConvertToDisplay(label.Dimensions.Left, reportDesign.Unit) + offsetX, ERepTools.ConvertToDisplay(label.Dimensions.Top, reportDesign.Unit) + offsetY, ERepTools.ConvertToDisplay(label.Dimensions.Width, reportDesign.Unit), ERepTools.ConvertToDisplay(label.Dimensions.Height, reportDesign.Unit)), sf);
+							rotateMatrix.RotateAt(label.Angle, new PointF(ERepTools.ConvertToDisplay(label.Dimensions.Left, reportDesign.Unit) + offsetX + ERepTools.ConvertToDisplay(label.Dimensions.Width, reportDesign.Unit) / 2, ERepTools.ConvertToDisplay(label.Dimensions.Top, reportDesign.Unit) + offsetY + ERepTools.ConvertToDisplay(label.Dimensions.Height, reportDesign.Unit) / 2));
 							textPath.Transform(rotateMatrix);
 							gr.FillPath(Brushes.Black, textPath);
 						}
