@@ -49,9 +49,9 @@ namespace TallaVia.FacturiEngine
 			Font f_arTimes9n = new Font("Times New Roman", 9);
 			Font f_arTimes8n = new Font("Times New Roman", 8);
 
-			Font f_ar11n = new Font("Courier", 11);
-			Font f_ar10n = new Font("Courier", 10);
-			Font f_ar9n = new Font("Courier", 9);
+			Font f_arCourier11n = new Font("Courier", 11);
+			Font f_arCourier10n = new Font("Courier", 10);
+			Font f_arCourier9n = new Font("Courier", 9);
 
 			StringFormat sf_soSUD = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip);
 			sf_soSUD.Alignment = StringAlignment.Center;
@@ -188,20 +188,20 @@ namespace TallaVia.FacturiEngine
 			// Row height in mm: 6 for up to 8 rows, 5 for 9 to 10 rows, 4 for 11 to 12 rows. For
 			// example, 12 rows × 4 mm = 48 mm, and 8 rows × 6 mm = 48 mm. Both fit between 59 and
 			// the 108.3 mm line.
-			float memX = sd_max <= 8?6:(sd_max <= 10?5:4);
+			float inaltimeRand = sd_max <= 8?6:(sd_max <= 10?5:4);
 			// The first row starts 1 mm higher, at 58, only on A5 with 5 or 4 mm rows. For
 			// example, 10 rows × 5 mm from 58 end at 108, still above 108.3. With A4 and 4 mm
 			// rows, 59 + 49 × 4 = 255, just above 108.3 + 147 = 255.3.
-			float memY = memX < 5.1F ? (tipPagina?59:58):59;
+			float liniaRand = inaltimeRand < 5.1F ? (tipPagina?59:58):59;
 		
 			// The row number counts only rows that have a unit of measure, so blank or text-only
 			// rows do not use up a number.
 			int nr = 1;
-			// memF1 is the proportional font used for descriptions and units. memF2 is the
+			// fontText is the proportional font used for descriptions and units. fontNumere is the
 			// fixed-width font used for numbers, so that right-aligned digits line up. Both shrink
 			// together with the row height.
-			Font memF1 = sd_max <= 8?f_arTimes11n:(sd_max <= 10?f_arTimes10n:f_arTimes9n);
-			Font memF2 = sd_max <= 8?f_ar11n:(sd_max <= 10?f_ar10n:f_ar9n);
+			Font fontText = sd_max <= 8?f_arTimes11n:(sd_max <= 10?f_arTimes10n:f_arTimes9n);
+			Font fontNumere = sd_max <= 8?f_arCourier11n:(sd_max <= 10?f_arCourier10n:f_arCourier9n);
 
 			// coordinate si dimensiuni celule / antet tabel	//numeric
 			float celula_0X = 0, celula_0L = 7.5F;				//nr
@@ -243,14 +243,14 @@ namespace TallaVia.FacturiEngine
 			for(int i = 0; i < (tipPagina?49:12); i++)
 			{
 				if(df.um[i].Length > 0)
-					mainSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));
-				mainSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii[i], memF1, sf_nsNV));
-				mainSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um[i], memF1, sf_soSUD));
-				mainSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea[i], memF2, sf_fsSUD));
+					mainSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));
+				mainSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii[i], fontText, sf_nsNV));
+				mainSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um[i], fontText, sf_soSUD));
+				mainSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea[i], fontNumere, sf_fsSUD));
 				// Empty price or value strings print blank; text that does not parse prints as
 				// zero.
-				mainSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, formateazaLei(df.pu[i], nfi), memF2, sf_fsSUD));
-				mainSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, formateazaLei(df.valoarea[i], nfi), memF2, sf_fsSUD));
+				mainSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, formateazaLei(df.pu[i], nfi), fontNumere, sf_fsSUD));
+				mainSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, formateazaLei(df.valoarea[i], nfi), fontNumere, sf_fsSUD));
 				
 				// A subtotal row shows its own VAT in parentheses, followed by the sum of the rows
 				// since the previous subtotal, under a short rule. The sum covers only rows
@@ -262,14 +262,14 @@ namespace TallaVia.FacturiEngine
 					ultimulSubtotal = i;
 					// The rule starts 5 mm into the VAT cell. Its name includes the index so that
 					// each subtotal line has a distinct name.
-					mainSection.Elements.Add(new ERepLine("subtotal" + i, celula_6X+5, memY, celula_6X+celula_6L, memY));
-					mainSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva[i] + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+					mainSection.Elements.Add(new ERepLine("subtotal" + i, celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+					mainSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva[i] + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 				}
 				else
-					mainSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, formateazaLei(df.tva[i], nfi), memF2, sf_fsSUD));
+					mainSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, formateazaLei(df.tva[i], nfi), fontNumere, sf_fsSUD));
 				// Rows advance by the fixed height whether or not they have content, so the footer
 				// positions do not depend on the data.
-				memY += memX;
+				liniaRand += inaltimeRand;
 			}
 
 			// footer | sus
@@ -306,11 +306,11 @@ namespace TallaVia.FacturiEngine
 			mainSection.Elements.Add(new ERepLabel(41.5F, 126+offsY, 33, 5, df.dDataExpedierii, f_arTimes10n, sf_nsSUD)); 
 			mainSection.Elements.Add(new ERepLabel(81, 126+offsY, 28, 5, df.dOra, f_arTimes10n, sf_nsSUD));
 
-			mainSection.Elements.Add(new ERepLabel(celula_5X, 109+offsY, celula_5L, 5, formateazaLei(df.totalValoare, nfi), f_ar11n, sf_fsSUD));
-			mainSection.Elements.Add(new ERepLabel(celula_6X, 109+offsY, celula_6L, 5, formateazaLei(df.totalTVA, nfi), f_ar11n, sf_fsSUD));
+			mainSection.Elements.Add(new ERepLabel(celula_5X, 109+offsY, celula_5L, 5, formateazaLei(df.totalValoare, nfi), f_arCourier11n, sf_fsSUD));
+			mainSection.Elements.Add(new ERepLabel(celula_6X, 109+offsY, celula_6L, 5, formateazaLei(df.totalTVA, nfi), f_arCourier11n, sf_fsSUD));
 			// The grand total spans both value columns, ending at the VAT column's right edge, and
 			// carries the currency suffix. The two totals above it share the 109 mm baseline.
-			mainSection.Elements.Add(new ERepLabel(celula_5X, 129+offsY, celula_5L+celula_6L, 5, formateazaLei(df.total, nfi)+" lei", f_ar11n, sf_fsSUD));
+			mainSection.Elements.Add(new ERepLabel(celula_5X, 129+offsY, celula_5L+celula_6L, 5, formateazaLei(df.total, nfi)+" lei", f_arCourier11n, sf_fsSUD));
 
 			mainSection.Elements.Add(new ERepLabel(109, 108.1F+offsY, 13, 11, "Total din care: accize", f_arTimes9n, sf_nsNV));
 			mainSection.Elements.Add(new ERepLabel(109, 121+offsY, 20, 11, "Semnătura de primire", f_arTimes9n, sf_nsNV));
@@ -348,18 +348,18 @@ namespace TallaVia.FacturiEngine
 			design.Page.Size = ERepPageSize.A5;
 			design.Unit = ERepUnit.Mm; 
 
-			float decX = 1;
-			// decX is added to the top margin and subtracted from the origin marks, so the marks
+			float decY = 1;
+			// decY is added to the top margin and subtracted from the origin marks, so the marks
 			// stay at the form's true corner.
-			design.Page.setMargins(margineStanga+0.5F, 0, margineSus+decX+2, 0);
+			design.Page.setMargins(margineStanga+0.5F, 0, margineSus+decY+2, 0);
 
 			Font f_arTimes11n = new Font("Times New Roman", 11);
 			Font f_arTimes10n = new Font("Times New Roman", 10);
 			Font f_arTimes9n = new Font("Times New Roman", 9);
 			
-			Font f_ar11n = new Font("Courier", 11);
-			Font f_ar10n = new Font("Courier", 10);
-			Font f_ar9n = new Font("Courier", 9);
+			Font f_arCourier11n = new Font("Courier", 11);
+			Font f_arCourier10n = new Font("Courier", 10);
+			Font f_arCourier9n = new Font("Courier", 9);
 
 			StringFormat sf_soSUD = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip);
 			sf_soSUD.Alignment = StringAlignment.Center;
@@ -377,15 +377,15 @@ namespace TallaVia.FacturiEngine
 			// the printout be laid over the form to check the margins.
 			if(arataOriginea)
 			{
-				reportSection.Elements.Add(new ERepPoint(0, 0-decX));
-				reportSection.Elements.Add(new ERepPoint(1, 0-decX));
-				reportSection.Elements.Add(new ERepPoint(2, 0-decX));
+				reportSection.Elements.Add(new ERepPoint(0, 0-decY));
+				reportSection.Elements.Add(new ERepPoint(1, 0-decY));
+				reportSection.Elements.Add(new ERepPoint(2, 0-decY));
 			
-				reportSection.Elements.Add(new ERepPoint(0, 0-decX));
-				reportSection.Elements.Add(new ERepPoint(0, 1-decX));
-				reportSection.Elements.Add(new ERepPoint(0, 2-decX));
+				reportSection.Elements.Add(new ERepPoint(0, 0-decY));
+				reportSection.Elements.Add(new ERepPoint(0, 1-decY));
+				reportSection.Elements.Add(new ERepPoint(0, 2-decY));
 
-				reportSection.Elements.Add(new ERepPoint(0, 5-decX));
+				reportSection.Elements.Add(new ERepPoint(0, 5-decY));
 				
 				reportSection.Elements.Add(new ERepPoint(0, 80));
 				reportSection.Elements.Add(new ERepPoint(0, 81));
@@ -431,15 +431,15 @@ namespace TallaVia.FacturiEngine
 			if(df.explicatii12.Length > 0 || df.tva12.Length > 0)
 				sd_max = 12;
 
-			int memX = (sd_max <= 8)?6:(sd_max <= 10)?5:4;
+			int inaltimeRand = (sd_max <= 8)?6:(sd_max <= 10)?5:4;
 			// Only 5 mm rows start at 58. The 4 and 6 mm sizes start at 59, unlike the A5/A4
 			// method, where the start also depends on page type.
-			int memY = (memX == 5)?58:59;
+			int liniaRand = (inaltimeRand == 5)?58:59;
 		
 			int nr = 1;
 			
-			Font memF1 = (sd_max <= 8)?f_arTimes11n:(sd_max <= 10)?f_arTimes10n:f_arTimes9n;
-			Font memF2 = (sd_max <= 8)?f_ar11n:(sd_max <= 10)?f_ar10n:f_ar9n;
+			Font fontText = (sd_max <= 8)?f_arTimes11n:(sd_max <= 10)?f_arTimes10n:f_arTimes9n;
+			Font fontNumere = (sd_max <= 8)?f_arCourier11n:(sd_max <= 10)?f_arCourier10n:f_arCourier9n;
 
 			// coordinate si dimensiuni celule
 			float celula_0X = 0, celula_0L = 7.5F;
@@ -456,222 +456,222 @@ namespace TallaVia.FacturiEngine
 			
 			// produsul 1
 			if(df.um1.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii1, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um1, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea1, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu1, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea1, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva1, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii1, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um1, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea1, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu1, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea1, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva1, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 2
 			if(df.um2.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii2, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um2, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea2, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu2, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea2, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii2, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um2, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea2, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu2, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea2, fontNumere, sf_fsSUD));
 
 			if(df.subtotal2)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 2, df);
 				ultimulSubtotal = 2;
-				reportSection.Elements.Add(new ERepLine("subtotal2", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva2 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal2", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva2 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva2, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva2, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 3
 			if(df.um3.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii3, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um3, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea3, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu3, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea3, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii3, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um3, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea3, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu3, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea3, fontNumere, sf_fsSUD));
 
 			if(df.subtotal3)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 3, df);
 				ultimulSubtotal = 3;
-				reportSection.Elements.Add(new ERepLine("subtotal3", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva3 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal3", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva3 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva3, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva3, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 4
 			if(df.um4.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii4, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um4, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea4, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu4, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea4, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii4, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um4, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea4, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu4, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea4, fontNumere, sf_fsSUD));
 
 			if(df.subtotal4)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 4, df);
 				ultimulSubtotal = 4;
-				reportSection.Elements.Add(new ERepLine("subtotal4", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva4 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal4", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva4 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva4, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva4, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 5
 			if(df.um5.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii5, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um5, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea5, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu5, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea5, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii5, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um5, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea5, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu5, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea5, fontNumere, sf_fsSUD));
 			
 			if(df.subtotal5)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 5, df);
 				ultimulSubtotal = 5;
-				reportSection.Elements.Add(new ERepLine("subtotal5", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva5 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal5", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva5 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva5, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva5, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 6
 			if(df.um6.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii6, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um6, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea6, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu6, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea6, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii6, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um6, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea6, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu6, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea6, fontNumere, sf_fsSUD));
 
 			if(df.subtotal6)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 6, df);
 				ultimulSubtotal = 6;
-				reportSection.Elements.Add(new ERepLine("subtotal6", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva6 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal6", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva6 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva6, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva6, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 7
 			if(df.um7.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii7, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um7, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea7, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu7, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea7, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii7, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um7, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea7, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu7, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea7, fontNumere, sf_fsSUD));
 
 			if(df.subtotal7)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 7, df);
 				ultimulSubtotal = 7;
-				reportSection.Elements.Add(new ERepLine("subtotal7", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva7 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal7", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva7 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva7, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva7, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 8
 			if(df.um8.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii8, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um8, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea8, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu8, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea8, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii8, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um8, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea8, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu8, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea8, fontNumere, sf_fsSUD));
 
 			if(df.subtotal8)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 8, df);
 				ultimulSubtotal = 8;
-				reportSection.Elements.Add(new ERepLine("subtotal8", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva8 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal8", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva8 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva8, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva8, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 9
 			if(df.um9.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii9, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um9, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea9, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu9, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea9, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii9, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um9, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea9, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu9, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea9, fontNumere, sf_fsSUD));
 
 			if(df.subtotal9)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 9, df);
 				ultimulSubtotal = 9;
-				reportSection.Elements.Add(new ERepLine("subtotal9", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva9 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal9", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva9 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva9, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva9, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 10
 			if(df.um10.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii10, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um10, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea10, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu10, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea10, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii10, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um10, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea10, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu10, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea10, fontNumere, sf_fsSUD));
 
 			if(df.subtotal10)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 10, df);
 				ultimulSubtotal = 10;
-				reportSection.Elements.Add(new ERepLine("subtotal10", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva10 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal10", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva10 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva10, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva10, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 11
 			if(df.um11.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii11, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um11, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea11, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu11, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea11, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii11, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um11, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea11, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu11, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea11, fontNumere, sf_fsSUD));
 			
 			if(df.subtotal11)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 11, df);
 				ultimulSubtotal = 11;
-				reportSection.Elements.Add(new ERepLine("subtotal11", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva11 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal11", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva11 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva11, memF2, sf_fsSUD));
-			memY+=memX;
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva11, fontNumere, sf_fsSUD));
+			liniaRand+=inaltimeRand;
 			// produsul 12
 			if(df.um12.Length > 0)
-				reportSection.Elements.Add(new ERepLabel(celula_0X, memY, celula_0L, memX, (nr++) + "", memF2, sf_fsSUD));	
-			reportSection.Elements.Add(new ERepLabel(celula_1X, memY, celula_1L, memX, df.explicatii12, memF1, sf_nsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_2X, memY, celula_2L, memX, df.um12, memF1, sf_soSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_3X, memY, celula_3L, memX, df.cantitatea12, memF2, sf_fsSUD)); 
-			reportSection.Elements.Add(new ERepLabel(celula_4X, memY, celula_4L, memX, df.pu12, memF2, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_5X, memY, celula_5L, memX, df.valoarea12, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_0X, liniaRand, celula_0L, inaltimeRand, (nr++) + "", fontNumere, sf_fsSUD));	
+			reportSection.Elements.Add(new ERepLabel(celula_1X, liniaRand, celula_1L, inaltimeRand, df.explicatii12, fontText, sf_nsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_2X, liniaRand, celula_2L, inaltimeRand, df.um12, fontText, sf_soSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_3X, liniaRand, celula_3L, inaltimeRand, df.cantitatea12, fontNumere, sf_fsSUD)); 
+			reportSection.Elements.Add(new ERepLabel(celula_4X, liniaRand, celula_4L, inaltimeRand, df.pu12, fontNumere, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, liniaRand, celula_5L, inaltimeRand, df.valoarea12, fontNumere, sf_fsSUD));
 
 			if(df.subtotal12)
 			{
 				decimal suma = calculeazaSubtotal(ultimulSubtotal, 12, df);
 				ultimulSubtotal = 12;
-				reportSection.Elements.Add(new ERepLine("subtotal12", celula_6X+5, memY, celula_6X+celula_6L, memY));
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, "(" + df.tva12 + ") " + formateazaDecimalForPrinting(suma, nfi, false), memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLine("subtotal12", celula_6X+5, liniaRand, celula_6X+celula_6L, liniaRand));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, "(" + df.tva12 + ") " + formateazaDecimalForPrinting(suma, nfi, false), fontNumere, sf_fsSUD));
 			}
 			else
-				reportSection.Elements.Add(new ERepLabel(celula_6X, memY, celula_6L, memX, df.tva12, memF2, sf_fsSUD));
+				reportSection.Elements.Add(new ERepLabel(celula_6X, liniaRand, celula_6L, inaltimeRand, df.tva12, fontNumere, sf_fsSUD));
 
 			// det. transportului
 			reportSection.Elements.Add(new ERepLabel(8, 119, 24, 5, df.uNumele, f_arTimes10n, sf_soSUD));
@@ -688,10 +688,10 @@ namespace TallaVia.FacturiEngine
 			reportSection.Elements.Add(new ERepLabel(43, 126, 33, 5, df.dDataExpedierii, f_arTimes10n, sf_soSUD));
 			reportSection.Elements.Add(new ERepLabel(81, 126, 28, 5, df.dOra, f_arTimes10n, sf_soSUD));
 
-			reportSection.Elements.Add(new ERepLabel(celula_5X, 109, celula_5L, 5, df.totalValoare, f_ar11n, sf_fsSUD));
-			reportSection.Elements.Add(new ERepLabel(celula_6X, 109, celula_6L, 5, df.totalTVA, f_ar11n, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, 109, celula_5L, 5, df.totalValoare, f_arCourier11n, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_6X, 109, celula_6L, 5, df.totalTVA, f_arCourier11n, sf_fsSUD));
 			// The total string is printed with " lei" appended and is not reformatted.
-			reportSection.Elements.Add(new ERepLabel(celula_5X, 129, celula_5L+celula_6L, 5, df.total + " lei", f_ar11n, sf_fsSUD));
+			reportSection.Elements.Add(new ERepLabel(celula_5X, 129, celula_5L+celula_6L, 5, df.total + " lei", f_arCourier11n, sf_fsSUD));
 
 			// output
 			EmeralRepLite rcl = new EmeralRepLite();
