@@ -86,7 +86,7 @@ namespace TallaVia.EmeralRep.ReportDesign
 		{
 			// Returns a copy, so writing to the returned rectangle does not move or resize the
 			// element.
-			get  { return (ERepElementRect)this.dimensions.Clone(); }
+			get  { return this.dimensions.Clone(); }
 			set  { 
 				/****
 				 important everytime we want to set new values for the element dimension we must copy the values,

@@ -150,7 +150,7 @@ namespace TallaVia.SimpleTools
             Boolean bTrebuieProcesat = false;
 
             //Padding-ez toate numerele în stânga la 12 cifre
-            strNumber = (new String('0', 12 - strNumber.Length)).ToString() + strNumber;
+            strNumber = new String('0', 12 - strNumber.Length) + strNumber;
 
             bTrebuieProcesat = false;
             bSirNenul = false;
