@@ -228,8 +228,9 @@ namespace TallaVia.DBTools
 						IDbConnection connection=CConnectionsPool.getConnection(this.connectionName);
 						IDbCommand command=getDBCommand(sqlStatement,connection);						
 						int result=command.ExecuteNonQuery();
-						// Each insert must affect exactly one row; otherwise ERROR_CANNOT_INSERT_ROW_WITH_VALUES
-						// is raised, which the catch below wraps again, carrying only the message.
+						// Each insert must affect exactly one row; otherwise
+						// ERROR_CANNOT_INSERT_ROW_WITH_VALUES is raised, which the catch below wraps again,
+						// carrying only the message.
 						if(result!=1) {
 							throw new CDBException(Language,CDBException.ERROR_CANNOT_INSERT_ROW_WITH_VALUES,tableDef.Name);
 						}
